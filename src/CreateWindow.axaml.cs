@@ -16,6 +16,9 @@ internal partial class CreateWindow : Window
         InitializeComponent();
     }
 
+    // The XAML compiler needs a public parameterless constructor once the root sets x:CompileBindings.
+    public CreateWindow() : this(new CreateWindowViewModel([])) { }
+
     protected override void OnOpened(EventArgs e)
     {
         base.OnOpened(e);

@@ -24,6 +24,9 @@ internal partial class SettingsWindow : Window
         InitializeComponent();
     }
 
+    // The XAML compiler needs a public parameterless constructor once the root sets x:CompileBindings.
+    public SettingsWindow() : this(new NamedEntityWithSettingsViewModel()) { }
+
     protected override void OnOpened(EventArgs e)
     {
         base.OnOpened(e);
