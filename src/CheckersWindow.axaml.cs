@@ -1,12 +1,9 @@
-using System.CodeDom.Compiler;
-using System.Diagnostics.CodeAnalysis;
 using Avalonia.Controls;
-using Avalonia.Markup.Xaml;
 using ProxyChecker.ViewModels;
 
 namespace ProxyChecker;
 
-internal class CheckersWindow : Window
+internal partial class CheckersWindow : Window
 {
     public CheckersWindow(CheckersWindowViewModel viewModel)
     {
@@ -14,14 +11,5 @@ internal class CheckersWindow : Window
         viewModel.Window = this;
         
         InitializeComponent();
-    }
-    
-    [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator",
-                   "12.1.1.0")]
-    [ExcludeFromCodeCoverage]
-    public void InitializeComponent(bool loadXaml = true)
-    {
-        if (loadXaml)
-            AvaloniaXamlLoader.Load(this);
     }
 }
